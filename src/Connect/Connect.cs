@@ -1,4 +1,3 @@
-using pclibCS.Password;
 using System;
 
 namespace AppLib.Connect

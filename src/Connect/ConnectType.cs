@@ -1,0 +1,8 @@
+namespace AppLib.Connect
+{
+	public enum ConnectType
+	{
+		Usb,
+		Tcp
+	}
+}

@@ -1,0 +1,8 @@
+namespace pclibCS.Connect
+{
+    public enum LnConnectType
+    {
+        Tcp,
+        Usb
+    }
+}
