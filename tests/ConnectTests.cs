@@ -35,6 +35,29 @@ namespace AppLib.Tests
         }
 
         [Fact]
+        public void LoadRestoresTreeParentsAndDropsUnnamedItems()
+        {
+            var saved = new ConnectRepository(_file);
+            var group = new TcpHiearchicalItem() { Name = "Group 1" };
+            group.Items.Add(new TcpHiearchicalItem() { Name = "Device 1" });
+            group.Items.Add(new TcpHiearchicalItem() { Name = "" });
+            saved.Connect.Tcp.Items.Add(group);
+            saved.Connect.Tcp.Items.Add(new TcpHiearchicalItem() { Name = " " });
+            saved.Connect.Tcp.AddressHistory.Add(new AddressHistoryItem("history-host"));
+            saved.Connect.SecureUsb.Username = "Operator";
+            Assert.True(saved.SaveToCurrentFile());
+
+            var loaded = new ConnectRepository(_file);
+            Assert.True(loaded.LoadFromCurrentFile());
+            var loadedGroup = Assert.Single(loaded.Connect.Tcp.Items);
+            var device = Assert.Single(loadedGroup.Items);
+            Assert.Null(loadedGroup.Parent);
+            Assert.Same(loadedGroup, device.Parent);
+            Assert.Equal("history-host", Assert.Single(loaded.Connect.Tcp.AddressHistory).Address);
+            Assert.Equal("Operator", loaded.Connect.SecureUsb.Username);
+        }
+
+        [Fact]
         public void MissingFileLoadFailsAndKeepsTcp()
         {
             var repository = new ConnectRepository(_file);

@@ -7,6 +7,8 @@ namespace AppLib.Connect
 	{
 		public ConnectType Type;
 		public bool ActivateMonitor;
+		public ConnectTcp Tcp;
+		public ConnectSecureUsb SecureUsb;
 
 		/// <summary>
 		/// Defaults to USB with the monitor enabled.
@@ -15,6 +17,8 @@ namespace AppLib.Connect
 		{
 			Type = ConnectType.Usb;
 			ActivateMonitor = true;
+			Tcp = new ConnectTcp();
+			SecureUsb = new ConnectSecureUsb();
 		}
 	}
 }

@@ -55,7 +55,10 @@ namespace AppLib.Connect
 		public bool LoadFromCurrentFile()
 		{
 			IsValid = true;
-			return Serializer.Deserialize<Connect>(_fileName, ref _connect);
+			bool result = Serializer.Deserialize<Connect>(_fileName, ref _connect);
+			ConnectTcp.SetParents(_connect.Tcp.Items, null);
+			_connect.Tcp.RemoveInvalid();
+			return result;
 		}
 
 		public override bool SaveToFile(string fileName)
