@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Packaging;
 using System.Linq;
@@ -54,6 +55,17 @@ namespace AppLib.Tests
 
             string[] files = { WriteFile("a", "same.log", "a"), WriteFile("b", "same.log", "b") };
             Assert.False(Zip.Pack(zip, files, false));
+        }
+
+        [Fact]
+        public void CreateMemDumpWritesFullDumpOfProcess()
+        {
+            string dump = Path.Combine(_dir, "app.dmp");
+            Process process = Process.GetCurrentProcess();
+
+            Assert.True(MemoryDump.CreateMemDump(process, dump, true));
+
+            Assert.StartsWith("Full dump of process " + process.Id + " ", File.ReadAllText(dump));
         }
     }
 }
