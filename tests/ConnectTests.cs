@@ -21,23 +21,11 @@ namespace AppLib.Tests
         }
 
         [Fact]
-        public void SavedConnectLoadsBackInNewRepository()
+        public void SavedConnectLoadsBackWithTreeParentsAndWithoutUnnamedItems()
         {
             var saved = new ConnectRepository(_file);
             saved.Connect.Type = ConnectType.Usb;
             saved.Connect.ActivateMonitor = false;
-            Assert.True(saved.SaveToCurrentFile());
-
-            var loaded = new ConnectRepository(_file);
-            Assert.True(loaded.LoadFromCurrentFile());
-            Assert.Equal(ConnectType.Usb, loaded.Connect.Type);
-            Assert.False(loaded.Connect.ActivateMonitor);
-        }
-
-        [Fact]
-        public void LoadRestoresTreeParentsAndDropsUnnamedItems()
-        {
-            var saved = new ConnectRepository(_file);
             var group = new TcpHiearchicalItem() { Name = "Group 1" };
             group.Items.Add(new TcpHiearchicalItem() { Name = "Device 1" });
             group.Items.Add(new TcpHiearchicalItem() { Name = "" });
@@ -49,6 +37,8 @@ namespace AppLib.Tests
 
             var loaded = new ConnectRepository(_file);
             Assert.True(loaded.LoadFromCurrentFile());
+            Assert.Equal(ConnectType.Usb, loaded.Connect.Type);
+            Assert.False(loaded.Connect.ActivateMonitor);
             var loadedGroup = Assert.Single(loaded.Connect.Tcp.Items);
             var device = Assert.Single(loadedGroup.Items);
             Assert.Null(loadedGroup.Parent);

@@ -10,10 +10,6 @@ namespace AppLib.Settings
     [Serializable]
     public class CommonSettings
     {
-        public CommonSettings()
-        {
-        }
-
         // GetEntryAssembly is null when unmanaged code, such as a test host, loaded this one.
         private static Assembly MainAssembly
         {
