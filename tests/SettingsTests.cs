@@ -19,6 +19,11 @@ namespace AppLib.Tests
             settings.AddNewHistoryItem("history-host");
             Assert.True(AppConfigProvider<AppLibSettings>.SaveConfigData());
             Assert.Contains("history-host", File.ReadAllText(path));
+
+            // A LoginType the enum does not define makes every write throw.
+            settings.LoginType = (pclibCS.Connect.LnConnectType)99;
+            Assert.False(AppConfigProvider<AppLibSettings>.SaveConfigData());
+            settings.LoginType = pclibCS.Connect.LnConnectType.Tcp;
         }
     }
 }

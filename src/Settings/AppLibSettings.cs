@@ -65,7 +65,7 @@ namespace AppLib.Settings
 
         /// <summary>
         /// Overwrites the file with the cached object. Returns false without writing when the file
-        /// does not exist, so GetConfigData must have run first.
+        /// does not exist, so GetConfigData must have run first, and false when all ten attempts fail.
         /// </summary>
         public static bool SaveConfigData()
         {
@@ -95,10 +95,10 @@ namespace AppLib.Settings
                 }
 
                 if (!isFail)
-                    break;
+                    return true;
             }
 
-            return true;
+            return false;
         }
     }
 
