@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Threading;
 using AppLib.Timers;
 using pclibCS;
@@ -8,7 +10,7 @@ namespace AppLib.Tests
     public class TimerAndViewModelTests
     {
         [Fact]
-        public void TimerRunsOnDispatcher()
+        public void TimerRunsOnDispatcherAndNotDispatchedOnWorker()
         {
             var frame = new DispatcherFrame();
             ILnTimer timer = new WpfTimerFactory().Create();
@@ -26,6 +28,19 @@ namespace AppLib.Tests
             timer.Start();
             Dispatcher.PushFrame(frame);
             Assert.Equal(3, ticks);
+
+            // A worker thread has no running dispatcher, so only a timer that needs none fires.
+            var fired = new ManualResetEvent(false);
+            ILnTimer worker = Task.Run(() =>
+            {
+                ILnTimer t = new WpfTimerFactory().CreateNotDispatched();
+                t.MsInterval = 20;
+                t.Run += () => fired.Set();
+                t.Start();
+                return t;
+            }).Result;
+            Assert.True(fired.WaitOne(2000));
+            worker.Stop();
         }
 
         private class ViewModel : ViewModelBase

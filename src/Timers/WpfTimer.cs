@@ -49,6 +49,37 @@ namespace AppLib.Timers
         }
     }
 
+    public class NotDispatchedTimer : System.Timers.Timer, ILnTimer
+    {
+        public event LnTimerRun Run;
+
+        /// <summary>
+        /// Needs no dispatcher: Run fires on a thread-pool thread.
+        /// </summary>
+        public NotDispatchedTimer()
+        {
+            this.Elapsed += new System.Timers.ElapsedEventHandler(Timer_Elapsed);
+        }
+
+        void Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            if (Run != null)
+                Run();
+        }
+
+        public int MsInterval
+        {
+            get { return Convert.ToInt32(Interval); }
+            set { Interval = value; }
+        }
+
+        bool ILnTimer.IsEnabled
+        {
+            get { return Enabled; }
+            set { Enabled = value; }
+        }
+    }
+
     public class WpfTimerFactory : ILnTimerFactory
     {
         public ILnTimer Create()
@@ -58,7 +89,7 @@ namespace AppLib.Timers
 
         public ILnTimer CreateNotDispatched()
         {
-            return new WpfTimer();
+            return new NotDispatchedTimer();
         }
     }
 }
