@@ -36,6 +36,7 @@ namespace AppLib.Logging
                 Process process = Process.Start(processStartInfo);
                 // Blocks until the tool exits; its exit code does not affect the result.
                 process.WaitForExit();
+                process.Dispose();
 
                 return true;
             }
