@@ -13,7 +13,7 @@ using pclibCS.Connect;
 namespace Example
 {
     /// <summary>
-    /// Runs AppLib's jobs as a program would: settings, the connect file, zipping the files given
+    /// Uses AppLib as a program would: settings, the connect file, zipping the files given
     /// on the command line, a memory dump of itself and a dispatcher timer.
     /// </summary>
     class Program
